@@ -16,7 +16,7 @@ namespace exe17
             byte cont = 0, J1 = 0, J2 = 0;
             char respos = 'y';
             string cord;
-            int linha, coluna, posicao = 0;
+            int linha, coluna, vencedor = 0;
             char X = 'X', O = 'O';
 
             while (respos == 'y' || respos == 'Y')
@@ -125,42 +125,42 @@ namespace exe17
                     //Verificação se há vencedor - Jogador 1 - X
                     if ((matr[0, 0] == X && matr[0, 1] == X && matr[0, 2] == X) || (matr[1, 0] == X && matr[1, 1] == X && matr[1, 2] == X) || (matr[2, 0] == X && matr[2, 1] == X && matr[2, 2] == X) || (matr[0, 0] == X && matr[1, 0] == X && matr[2, 0] == X) || (matr[0, 1] == X && matr[1, 1] == X && matr[2, 1] == X) || (matr[0, 2] == X && matr[1, 2] == X && matr[2, 2] == X) || (matr[0, 0] == X && matr[1, 1] == X && matr[2, 2] == X) || (matr[0, 2] == X && matr[1, 1] == X && matr[2, 0] == X))
                     {
-                        // The win is only checked after a move, so the break leaves cont below 9
-                        // and posicao tells the result block who won.
-                        posicao = 1;
+                        // The break ends the round at once, and vencedor tells the result block
+                        // who won.
+                        vencedor = 1;
                         break;
                     }
                     //Jogador 2 - O
                     else if ((matr[0, 0] == O && matr[0, 1] == O && matr[0, 2] == O) || (matr[1, 0] == O && matr[1, 1] == O && matr[1, 2] == O) || (matr[2, 0] == O && matr[2, 1] == O && matr[2, 2] == O) || (matr[0, 0] == O && matr[1, 0] == O && matr[2, 0] == O) || (matr[0, 1] == O && matr[1, 1] == O && matr[2, 1] == O) || (matr[0, 2] == O && matr[1, 2] == O && matr[2, 2] == O) || (matr[0, 0] == O && matr[1, 1] == O && matr[2, 2] == O) || (matr[0, 2] == O && matr[1, 1] == O && matr[2, 0] == O))
                     {
-                        posicao = 2;
+                        vencedor = 2;
                         break;
                     }
                 }
 
-                // posicao stays 0 both for a draw and for a full board, which is why it is reset
-                // to 0 after each round.
-                if (posicao == 0)
+                // vencedor stays 0 when the board fills with no line, which is a draw; a win sets
+                // it, which is why it is reset to 0 after each round.
+                if (vencedor == 0)
                 {
                     Console.ForegroundColor = ConsoleColor.Cyan;
                     Console.WriteLine("\u0007Empate");
                 }
-                else if (posicao == 1)
+                else if (vencedor == 1)
                 {
                     Console.ForegroundColor = ConsoleColor.Cyan;
                     Console.WriteLine("\u0007Vencedor - Jogador 1");
                     J1++;
                 }
-                else if (posicao == 2)
+                else if (vencedor == 2)
                 {
                     Console.ForegroundColor = ConsoleColor.Cyan;
                     Console.WriteLine("\u0007Vencedor - Jogador 2");
                     J2++;
                 }
-                // Both counters must be reset here, or the next round would start with a stale
+                // Both must be reset here, or the next round would start with a stale
                 // move count or a carried-over winner.
                 cont = 0;
-                posicao = 0;
+                vencedor = 0;
 
 
                 Console.ForegroundColor = ConsoleColor.White;
